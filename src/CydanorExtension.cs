@@ -42,15 +42,14 @@ namespace Cydanor.Common
                 {
                     // The property is found by the exact column name, with case-sensitive
                     // matching.
-                    PropertyInfo info = item.GetType().GetProperty(column.ColumnName);
+                    PropertyInfo info = typeof(T).GetProperty(column.ColumnName);
                     try
                     {
                         if (row[column.ColumnName] == DBNull.Value)
                         {
                             object val = null;
-                            if (info == null)
-                                item = (T)val;
-                            else
+                            // A null cell with no matching property leaves the item as it is.
+                            if (info != null)
                                 info.SetValue(item, val, null);
                         }
                         else
@@ -61,7 +60,7 @@ namespace Cydanor.Common
                             if (info == null)
                                 item = (T)val;
                             else
-                                info.SetValue(item, Convert.ChangeType(val, info.PropertyType), null);
+                                info.SetValue(item, Convert.ChangeType(val, Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType), null);
                         }
                     }
                     catch (Exception e)

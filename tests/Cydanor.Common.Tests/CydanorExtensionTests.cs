@@ -12,6 +12,7 @@ namespace Cydanor.Common.Tests
             public int Id { get; set; } = 7;
             public int Age { get; set; }
             public string Name { get; set; } = "unset";
+            public int? Score { get; set; }
         }
 
         private static DataTable Table(params (string Name, Type Type)[] columns)
@@ -25,15 +26,16 @@ namespace Cydanor.Common.Tests
         [Fact]
         public void ToList_SetsEachPropertyFromItsColumnConverted()
         {
-            DataTable dt = Table(("Id", typeof(long)), ("Age", typeof(string)), ("Name", typeof(string)));
-            dt.Rows.Add(5L, "12", "Ann");
-            dt.Rows.Add(6L, "30", "Bob");
+            DataTable dt = Table(("Id", typeof(long)), ("Age", typeof(string)), ("Name", typeof(string)), ("Score", typeof(long)));
+            dt.Rows.Add(5L, "12", "Ann", 40L);
+            dt.Rows.Add(6L, "30", "Bob", 50L);
 
             var people = dt.ToList<Person>();
 
             Assert.Equal(2, people.Count);
             Assert.Equal((5, 12, "Ann"), (people[0].Id, people[0].Age, people[0].Name));
             Assert.Equal((6, 30, "Bob"), (people[1].Id, people[1].Age, people[1].Name));
+            Assert.Equal(new int?[] { 40, 50 }, new[] { people[0].Score, people[1].Score });
         }
 
         [Fact]
@@ -51,8 +53,8 @@ namespace Cydanor.Common.Tests
         [Fact]
         public void ToList_DbNullSetsNullOrValueTypeDefault()
         {
-            DataTable dt = Table(("Id", typeof(int)), ("Name", typeof(string)));
-            dt.Rows.Add(DBNull.Value, DBNull.Value);
+            DataTable dt = Table(("Extra", typeof(string)), ("Id", typeof(int)), ("Name", typeof(string)));
+            dt.Rows.Add(DBNull.Value, DBNull.Value, DBNull.Value);
 
             Person p = dt.ToList<Person>()[0];
 
@@ -89,6 +91,7 @@ namespace Cydanor.Common.Tests
             dt.Rows.Add(9);
 
             Assert.Equal(new[] { 4, 9 }, dt.ToList<int>());
+            Assert.Equal(new int?[] { 4, 9 }, dt.ToList<int?>());
         }
 
         [Fact]
