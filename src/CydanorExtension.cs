@@ -21,11 +21,9 @@ namespace Cydanor.Common
         {
             // An empty table yields an empty list, never null.
             List<T> ts = new List<T>();
-            T t;
             foreach (DataRow row in dt.Rows)
             {
-                t = CreateItem<T>(row);
-                ts.Add(t);
+                ts.Add(CreateItem<T>(row));
             }
             return ts;
         }
@@ -47,10 +45,9 @@ namespace Cydanor.Common
                     {
                         if (row[column.ColumnName] == DBNull.Value)
                         {
-                            object val = null;
                             // A null cell with no matching property leaves the item as it is.
                             if (info != null)
-                                info.SetValue(item, val, null);
+                                info.SetValue(item, null, null);
                         }
                         else
                         {
