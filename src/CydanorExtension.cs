@@ -21,9 +21,11 @@ namespace Cydanor.Common
         {
             // An empty table yields an empty list, never null.
             List<T> ts = new List<T>();
+            T t;
             foreach (DataRow row in dt.Rows)
             {
-                ts.Add(CreateItem<T>(row));
+                t = CreateItem<T>(row);
+                ts.Add(t);
             }
             return ts;
         }
@@ -45,9 +47,10 @@ namespace Cydanor.Common
                     {
                         if (row[column.ColumnName] == DBNull.Value)
                         {
+                            object val = null;
                             // A null cell with no matching property leaves the item as it is.
                             if (info != null)
-                                info.SetValue(item, null, null);
+                                info.SetValue(item, val, null);
                         }
                         else
                         {
